@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HideMouse : MonoBehaviour
+{
+	void Start () 
+    {
+        // Hides the system cursor when this object starts.
+        Screen.showCursor = false;
+	}
+}
