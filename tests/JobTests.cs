@@ -1,0 +1,264 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+//one test a job, through the example's levels and the real scripts, with input as the example takes it
+public class JobTests
+{
+    StringWriter log = new();
+
+    public JobTests()
+    {
+        Console.SetOut(log);
+        Input.held = new();
+        Application.quit = false;
+        CreateAmmo.ammoCount = 0;
+        Scoreholder.score = 0;
+        Scoreholder.multiplier = 1;
+    }
+
+    static void Run(params string[] lines)
+    {
+        foreach (var l in lines)
+            Program.Step(l);
+    }
+
+    static GameObject Find(string name) => GameObject.all.Last(g => g.name == name);
+    static T Part<T>(string name) => Find(name).parts.OfType<T>().First();
+    static Vector3 At(string name) => Find(name).transform.position;
+
+    //a cube from the spawner's prefab, put in a known place
+    static GameObject Cube(float x, float y, float z) => ((Transform)UnityEngine.Object.Instantiate(Part<Create>("Spawner").newObject, new Vector3(x, y, z), System.Numerics.Quaternion.Identity)).gameObject;
+
+    static GameObject Box(float x, float y, float z, params Component[] cs) => new GameObject("Box", cs.Append(new SphereCollider()).ToArray()) { transform = { position = new Vector3(x, y, z) } };
+
+    //the lengths of the runs of equal letters
+    static int[] Runs(string s) => Regex.Matches(s, "0+|1+").Select(m => m.Length).ToArray();
+
+    [Fact]
+    public void TitleFire1LoadsLevel1()
+    {
+        Program.Load(0);
+        Run("*3");
+        Assert.Equal(0, Application.loadedLevel);
+        Run("Fire1");
+        Assert.Equal(1, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void StartTextBlinks()
+    {
+        Program.Load(0);
+        var s = "";
+        for (int i = 0; i < 30; i++)
+        {
+            Run("");
+            s += Part<GUITexture>("StartText").color.a;
+        }
+        Assert.StartsWith("0", s);
+        Assert.All(Runs(s)[..4], n => Assert.InRange(n, 5, 6));
+    }
+
+    [Fact]
+    public void CursorIsHidden()
+    {
+        Screen.showCursor = true;
+        Program.Load(0);
+        Run("");
+        Assert.False(Screen.showCursor);
+    }
+
+    [Fact]
+    public void EscapeQuitsOnAnyLevel()
+    {
+        for (int n = 0; n < 5; n++)
+        {
+            Application.quit = false;
+            Program.Load(n);
+            Run("escape *3");
+            Assert.True(Application.quit);
+        }
+        Assert.Equal(5, Regex.Matches(log.ToString(), "ESC\\s+quit").Count);
+    }
+
+    [Fact]
+    public void EnemiesSpawnInMirroredPairs()
+    {
+        Program.Load(1);
+        Run("*14");
+        Assert.DoesNotContain("Cubes created", log.ToString());
+        Run("");
+        var cubes = GameObject.all.Where(g => g.tag == "Enemy").Select(g => g.transform).ToArray();
+        Assert.Equal(2, cubes.Length);
+        Assert.Contains("Cubes created", log.ToString());
+        Assert.Equal(cubes[0].position.x, -cubes[1].position.x);
+        Assert.Equal((cubes[0].position.y, cubes[0].position.z), (cubes[1].position.y, cubes[1].position.z));
+        Assert.Equal(cubes[0].forward.x, -cubes[1].forward.x, 5);
+        Run("*15");
+        Assert.Equal(4, GameObject.all.Count(g => g.tag == "Enemy"));
+    }
+
+    [Fact]
+    public void EnemiesFlyAndSpin()
+    {
+        Program.Load(1);
+        var flying = Cube(20, 0, 0);
+        var high = Cube(20, 35.8f, 10);
+        var pair = new[] { Cube(-20, 0, 0), Cube(-20, 0.2f, 0) };
+        var hit = Cube(40, 0, 0);
+        var box = Box(40, 0, 0);
+        Run("*10");
+        Assert.InRange(flying.transform.position.y, 4.9f, 5);
+        Assert.Equal(-MathF.Sin(MathF.PI / 18), flying.transform.forward.y, 3);
+        Assert.DoesNotContain(high, GameObject.all);
+        Assert.All(pair, c => Assert.Contains(c, GameObject.all));
+        Assert.DoesNotContain(hit, GameObject.all);
+        Assert.Contains(box, GameObject.all);
+        Assert.Single(Regex.Matches(log.ToString(), "cube hit!"));
+    }
+
+    [Fact]
+    public void PlayerMovesWithinBounds()
+    {
+        Program.Load(1);
+        Run("Horizontal=1 Vertical=1 *3");
+        Assert.Equal((1.5f, 8.5f, -20f), (At("Camera").x, At("Camera").y, At("Camera").z));
+        Run("Horizontal=-1 *20");
+        Assert.Equal(-5, At("Camera").x);
+        Find("Camera").transform.position = new Vector3(0, 10, -10);
+        Run("");
+        Assert.Equal(-14, At("Camera").z);
+        Find("Camera").transform.position = new Vector3(0, 10, -30);
+        Run("");
+        Assert.Equal(-24, At("Camera").z);
+        Cube(0, 10, -24);
+        Run("");
+        Assert.Contains("auts", log.ToString());
+    }
+
+    [Fact]
+    public void Fire1DropsAmmoUpToMaxAmmo()
+    {
+        Program.Load(1);
+        Run("Fire1", "*3");
+        Assert.Equal(9.5f - 3, At("Ammo(Clone)").y);
+        Assert.Equal(-20, At("Ammo(Clone)").z);
+        Assert.Contains("Ammo created\nsound shot", log.ToString());
+        Assert.Equal(1, Application.loadedLevel);
+        CreateAmmo.ammoCount = 10;
+        Run("Fire1");
+        Assert.Single(GameObject.all, g => g.name == "Ammo(Clone)");
+    }
+
+    [Fact]
+    public void AmmoHitsAndMisses()
+    {
+        Program.Load(1);
+        Cube(0, 5, -20);
+        Run("Fire1", "*4");
+        Assert.Contains("ammo hit!\nsound hit", log.ToString());
+        Assert.Equal((1, 0), (Scoreholder.score, CreateAmmo.ammoCount));
+        Assert.DoesNotContain(GameObject.all, g => g.name == "Ammo(Clone)");
+        Run("Fire1", "*15");
+        Assert.Contains("ammo out of bounds", log.ToString());
+        Assert.Equal((1, 0), (Scoreholder.score, CreateAmmo.ammoCount));
+    }
+
+    [Fact]
+    public void ScoreShowsAndSurvivesLoads()
+    {
+        Program.Load(1);
+        var score = Find("Score");
+        Scoreholder.score = 3;
+        Scoreholder.multiplier = 2;
+        Run("");
+        Program.Load(2);
+        Run("");
+        Assert.Contains(score, GameObject.all);
+        Assert.Equal((3, "Score: 6"), (Scoreholder.score, Part<GUIText>("Score").text));
+        Assert.Equal(Color.white, Part<GUIText>("Score").material.color);
+    }
+
+    [Fact]
+    public void PlayerHitLoadsScoreScreen()
+    {
+        Program.Load(1);
+        Run("Horizontal=1 Vertical=-1 *2");
+        Assert.Equal(At("Camera"), At("Player"));
+        Cube(1, 11, -20);
+        Run("");
+        Assert.Contains("hit!\nsound ouch", log.ToString());
+        Assert.Equal(4, Application.loadedLevel);
+    }
+
+    [Fact]
+    public void BackWallRemovesWhatTouchesIt()
+    {
+        Program.Load(1);
+        var box = Box(0, 10, 2, new Rigidbody());
+        Run("");
+        Assert.DoesNotContain(box, GameObject.all);
+    }
+
+    [Fact]
+    public void LaserShowsWhileMouseHeld()
+    {
+        Program.Load(1);
+        Run("mouse=400,300 mouse0");
+        var line = Part<LineRenderer>("Camera");
+        Assert.True(line.enabled);
+        Assert.Equal((At("Camera"), new Vector3(0, 10, -3)), (line.points[0], line.points[1]));
+        Run("mouse=0,0");
+        Assert.True(line.enabled);
+        Run("mouse=400,300");
+        Assert.False(line.enabled);
+    }
+
+    [Fact]
+    public void FollowerFacesTargetAndJumpSwitches()
+    {
+        Program.Load(1);
+        Run("");
+        Assert.Equal(new Vector3(-0.24f, 0, -0.97f).ToString(), Find("Follower").transform.forward.ToString());
+        Run("Jump", "");
+        Assert.Equal(new Vector3(-0.22f, -0.44f, -0.87f).ToString(), Find("Follower").transform.forward.ToString());
+    }
+
+    [Fact]
+    public void LevelTimerLoadsNextLevel()
+    {
+        Program.Load(1);
+        for (int n = 2; n <= 4; n++)
+        {
+            //out of the cubes' reach
+            Run("Vertical=-60", "*597");
+            Assert.Equal(n - 1, Application.loadedLevel);
+            Run("*4");
+            Assert.Equal(n, Application.loadedLevel);
+        }
+    }
+
+    [Fact]
+    public void ScoreScreenFire1BackToTitleAfterTwoSeconds()
+    {
+        Program.Load(4);
+        Scoreholder.score = 5;
+        Run("Fire1", "*19");
+        Assert.Equal((4, 5), (Application.loadedLevel, Scoreholder.score));
+        Run("Fire1");
+        Assert.Equal((0, 0), (Application.loadedLevel, Scoreholder.score));
+    }
+
+    [Fact]
+    public void HiScoreTextIsWhite()
+    {
+        Program.Load(4);
+        Run("");
+        Assert.Equal(Color.white, Part<GUIText>("HiScore").material.color);
+    }
+}
