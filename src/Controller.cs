@@ -9,8 +9,8 @@ public class Controller : MonoBehaviour
 
     public Controller()
     {
-        // Starts the timer at myTimer, which is neither below myTimer nor above twice it.
-        timerBak = myTimer;
+        // Starts the timer at twice myTimer: hidden for myTimer seconds, then shown for myTimer seconds.
+        timerBak = myTimer * 2;
     }
 
     void Update()
@@ -20,14 +20,14 @@ public class Controller : MonoBehaviour
         //button timer
         if (timerBak > 0)
         {
-            // Below myTimer the timer counts down and the button shows; above twice myTimer it
+            // Below myTimer the timer counts down and the button shows; from myTimer up it
             // counts down and hides.
             if (timerBak < myTimer)
             {
                 timerBak -= Time.deltaTime;
                 guiscript.enabled = true;
             }
-            else if (timerBak > myTimer * 2)
+            else
             {
                 timerBak -= Time.deltaTime;
                 if (guiscript.enabled == gui)
@@ -35,6 +35,6 @@ public class Controller : MonoBehaviour
             }
         }
         else
-            timerBak = myTimer;
+            timerBak = myTimer * 2;
     }
 }

@@ -17,27 +17,21 @@ public class JobTests
         Console.SetOut(log);
         Input.held = new();
         Application.quit = false;
-        CreateAmmo.ammoCount = 0;
-        Scoreholder.score = 0;
+        CreateAmmo.ammoCount = Scoreholder.score = 0;
         Scoreholder.multiplier = 1;
     }
 
-    static void Run(params string[] lines)
-    {
-        foreach (var l in lines)
-            Program.Step(l);
-    }
-
+    static void Run(params string[] lines) => Array.ForEach(lines, Program.Step);
     static GameObject Find(string name) => GameObject.all.Last(g => g.name == name);
     static T Part<T>(string name) => Find(name).parts.OfType<T>().First();
     static Vector3 At(string name) => Find(name).transform.position;
+    static bool Alive(GameObject g) => GameObject.all.Contains(g);
+    int Count(string line) => Regex.Matches(log.ToString(), line).Count;
 
     //a cube from the spawner's prefab, put in a known place
     static GameObject Cube(float x, float y, float z) => ((Transform)UnityEngine.Object.Instantiate(Part<Create>("Spawner").newObject, new Vector3(x, y, z), System.Numerics.Quaternion.Identity)).gameObject;
 
-    static GameObject Box(float x, float y, float z, params Component[] cs) => new GameObject("Box", cs.Append(new SphereCollider()).ToArray()) { transform = { position = new Vector3(x, y, z) } };
-
-    //the lengths of the runs of equal letters
+    //the lengths of the runs of 0s and 1s
     static int[] Runs(string s) => Regex.Matches(s, "0+|1+").Select(m => m.Length).ToArray();
 
     [Fact]
@@ -83,7 +77,7 @@ public class JobTests
             Run("escape *3");
             Assert.True(Application.quit);
         }
-        Assert.Equal(5, Regex.Matches(log.ToString(), "ESC\\s+quit").Count);
+        Assert.Equal(5, Count("ESC\\s+quit"));
     }
 
     [Fact]
@@ -91,13 +85,11 @@ public class JobTests
     {
         Program.Load(1);
         Run("*14");
-        Assert.DoesNotContain("Cubes created", log.ToString());
+        Assert.Equal(0, Count("Cubes created"));
         Run("");
         var cubes = GameObject.all.Where(g => g.tag == "Enemy").Select(g => g.transform).ToArray();
-        Assert.Equal(2, cubes.Length);
-        Assert.Contains("Cubes created", log.ToString());
-        Assert.Equal(cubes[0].position.x, -cubes[1].position.x);
-        Assert.Equal((cubes[0].position.y, cubes[0].position.z), (cubes[1].position.y, cubes[1].position.z));
+        Assert.Equal((2, 1), (cubes.Length, Count("Cubes created")));
+        Assert.Equal(cubes[0].position, new Vector3(-cubes[1].position.x, 0, cubes[1].position.z));
         Assert.Equal(cubes[0].forward.x, -cubes[1].forward.x, 5);
         Run("*15");
         Assert.Equal(4, GameObject.all.Count(g => g.tag == "Enemy"));
@@ -111,15 +103,13 @@ public class JobTests
         var high = Cube(20, 35.8f, 10);
         var pair = new[] { Cube(-20, 0, 0), Cube(-20, 0.2f, 0) };
         var hit = Cube(40, 0, 0);
-        var box = Box(40, 0, 0);
+        var box = new GameObject("Box", new SphereCollider()) { transform = { position = new Vector3(40, 0, 0) } };
         Run("*10");
         Assert.InRange(flying.transform.position.y, 4.9f, 5);
         Assert.Equal(-MathF.Sin(MathF.PI / 18), flying.transform.forward.y, 3);
-        Assert.DoesNotContain(high, GameObject.all);
-        Assert.All(pair, c => Assert.Contains(c, GameObject.all));
-        Assert.DoesNotContain(hit, GameObject.all);
-        Assert.Contains(box, GameObject.all);
-        Assert.Single(Regex.Matches(log.ToString(), "cube hit!"));
+        Assert.True(Alive(pair[0]) && Alive(pair[1]) && Alive(box));
+        Assert.False(Alive(high) || Alive(hit));
+        Assert.Equal(1, Count("cube hit!"));
     }
 
     [Fact]
@@ -127,7 +117,7 @@ public class JobTests
     {
         Program.Load(1);
         Run("Horizontal=1 Vertical=1 *3");
-        Assert.Equal((1.5f, 8.5f, -20f), (At("Camera").x, At("Camera").y, At("Camera").z));
+        Assert.Equal(new Vector3(1.5f, 8.5f, -20), At("Camera"));
         Run("Horizontal=-1 *20");
         Assert.Equal(-5, At("Camera").x);
         Find("Camera").transform.position = new Vector3(0, 10, -10);
@@ -138,7 +128,7 @@ public class JobTests
         Assert.Equal(-24, At("Camera").z);
         Cube(0, 10, -24);
         Run("");
-        Assert.Contains("auts", log.ToString());
+        Assert.Equal(1, Count("auts"));
     }
 
     [Fact]
@@ -146,13 +136,11 @@ public class JobTests
     {
         Program.Load(1);
         Run("Fire1", "*3");
-        Assert.Equal(9.5f - 3, At("Ammo(Clone)").y);
-        Assert.Equal(-20, At("Ammo(Clone)").z);
-        Assert.Contains("Ammo created\nsound shot", log.ToString());
-        Assert.Equal(1, Application.loadedLevel);
+        Assert.Equal(new Vector3(0, 9.5f - 3, -20), At("Ammo(Clone)"));
+        Assert.Equal((1, 1), (Count("Ammo created\nsound shot"), Application.loadedLevel));
         CreateAmmo.ammoCount = 10;
         Run("Fire1");
-        Assert.Single(GameObject.all, g => g.name == "Ammo(Clone)");
+        Assert.Equal(1, Count("Ammo created"));
     }
 
     [Fact]
@@ -161,12 +149,10 @@ public class JobTests
         Program.Load(1);
         Cube(0, 5, -20);
         Run("Fire1", "*4");
-        Assert.Contains("ammo hit!\nsound hit", log.ToString());
-        Assert.Equal((1, 0), (Scoreholder.score, CreateAmmo.ammoCount));
+        Assert.Equal((1, 1, 0), (Count("ammo hit!\nsound hit"), Scoreholder.score, CreateAmmo.ammoCount));
         Assert.DoesNotContain(GameObject.all, g => g.name == "Ammo(Clone)");
         Run("Fire1", "*15");
-        Assert.Contains("ammo out of bounds", log.ToString());
-        Assert.Equal((1, 0), (Scoreholder.score, CreateAmmo.ammoCount));
+        Assert.Equal((1, 1, 0), (Count("ammo out of bounds"), Scoreholder.score, CreateAmmo.ammoCount));
     }
 
     [Fact]
@@ -176,12 +162,10 @@ public class JobTests
         var score = Find("Score");
         Scoreholder.score = 3;
         Scoreholder.multiplier = 2;
-        Run("");
         Program.Load(2);
         Run("");
-        Assert.Contains(score, GameObject.all);
-        Assert.Equal((3, "Score: 6"), (Scoreholder.score, Part<GUIText>("Score").text));
-        Assert.Equal(Color.white, Part<GUIText>("Score").material.color);
+        Assert.True(Alive(score));
+        Assert.Equal((3, "Score: 6", Color.white), (Scoreholder.score, Part<GUIText>("Score").text, Part<GUIText>("Score").material.color));
     }
 
     [Fact]
@@ -192,17 +176,16 @@ public class JobTests
         Assert.Equal(At("Camera"), At("Player"));
         Cube(1, 11, -20);
         Run("");
-        Assert.Contains("hit!\nsound ouch", log.ToString());
-        Assert.Equal(4, Application.loadedLevel);
+        Assert.Equal((1, 4), (Count("hit!\nsound ouch"), Application.loadedLevel));
     }
 
     [Fact]
     public void BackWallRemovesWhatTouchesIt()
     {
         Program.Load(1);
-        var box = Box(0, 10, 2, new Rigidbody());
+        var box = new GameObject("Box", new SphereCollider(), new Rigidbody()) { transform = { position = new Vector3(0, 10, 2) } };
         Run("");
-        Assert.DoesNotContain(box, GameObject.all);
+        Assert.False(Alive(box));
     }
 
     [Fact]
@@ -211,8 +194,7 @@ public class JobTests
         Program.Load(1);
         Run("mouse=400,300 mouse0");
         var line = Part<LineRenderer>("Camera");
-        Assert.True(line.enabled);
-        Assert.Equal((At("Camera"), new Vector3(0, 10, -3)), (line.points[0], line.points[1]));
+        Assert.Equal((true, At("Camera"), new Vector3(0, 10, -3)), (line.enabled, line.points[0], line.points[1]));
         Run("mouse=0,0");
         Assert.True(line.enabled);
         Run("mouse=400,300");
@@ -224,9 +206,9 @@ public class JobTests
     {
         Program.Load(1);
         Run("");
-        Assert.Equal(new Vector3(-0.24f, 0, -0.97f).ToString(), Find("Follower").transform.forward.ToString());
+        Assert.Equal("(-0.24, 0, -0.97)", Find("Follower").transform.forward.ToString());
         Run("Jump", "");
-        Assert.Equal(new Vector3(-0.22f, -0.44f, -0.87f).ToString(), Find("Follower").transform.forward.ToString());
+        Assert.Equal("(-0.22, -0.44, -0.87)", Find("Follower").transform.forward.ToString());
     }
 
     [Fact]
@@ -252,6 +234,21 @@ public class JobTests
         Assert.Equal((4, 5), (Application.loadedLevel, Scoreholder.score));
         Run("Fire1");
         Assert.Equal((0, 0), (Application.loadedLevel, Scoreholder.score));
+    }
+
+    [Fact]
+    public void ScoreScreenButtonBlinks()
+    {
+        Program.Load(4);
+        var s = "";
+        for (int i = 0; i < 120; i++)
+        {
+            Run("");
+            Assert.Equal(Part<MyGui>("Button").enabled, GUI.drawn.Contains("button"));
+            s += GUI.drawn.Count;
+        }
+        Assert.StartsWith("0", s);
+        Assert.All(Runs(s)[..4], n => Assert.InRange(n, 25, 27));
     }
 
     [Fact]
