@@ -31,8 +31,13 @@ public class JobTests
     //a cube from the spawner's prefab, put in a known place
     static GameObject Cube(float x, float y, float z) => ((Transform)UnityEngine.Object.Instantiate(Part<Create>("Spawner").newObject, new Vector3(x, y, z), System.Numerics.Quaternion.Identity)).gameObject;
 
-    //the lengths of the runs of 0s and 1s
-    static int[] Runs(string s) => Regex.Matches(s, "0+|1+").Select(m => m.Length).ToArray();
+    //runs frames; the lengths of the runs of 0s and 1s that read gives, from a first 0
+    static int[] Blinks(int frames, Func<object> read)
+    {
+        var s = string.Concat(Enumerable.Range(0, frames).Select(i => { Run(""); return read(); }));
+        Assert.StartsWith("0", s);
+        return Regex.Matches(s, "0+|1+").Select(m => m.Length).ToArray();
+    }
 
     [Fact]
     public void TitleFire1LoadsLevel1()
@@ -48,14 +53,7 @@ public class JobTests
     public void StartTextBlinks()
     {
         Program.Load(0);
-        var s = "";
-        for (int i = 0; i < 30; i++)
-        {
-            Run("");
-            s += Part<GUITexture>("StartText").color.a;
-        }
-        Assert.StartsWith("0", s);
-        Assert.All(Runs(s)[..4], n => Assert.InRange(n, 5, 6));
+        Assert.All(Blinks(30, () => Part<GUITexture>("StartText").color.a)[..4], n => Assert.InRange(n, 5, 6));
     }
 
     [Fact]
@@ -240,15 +238,12 @@ public class JobTests
     public void ScoreScreenButtonBlinks()
     {
         Program.Load(4);
-        var s = "";
-        for (int i = 0; i < 120; i++)
+        var runs = Blinks(120, () =>
         {
-            Run("");
             Assert.Equal(Part<MyGui>("Button").enabled, GUI.drawn.Contains("button"));
-            s += GUI.drawn.Count;
-        }
-        Assert.StartsWith("0", s);
-        Assert.All(Runs(s)[..4], n => Assert.InRange(n, 25, 27));
+            return GUI.drawn.Count;
+        });
+        Assert.All(runs[..4], n => Assert.InRange(n, 25, 27));
     }
 
     [Fact]
