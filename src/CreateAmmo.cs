@@ -8,6 +8,12 @@ public class CreateAmmo : MonoBehaviour
     public static int ammoCount;
     public AudioClip ammoSound;
 
+    void Start()
+    {
+        //shots in flight are gone when a level loads, so their slots are free
+        ammoCount = 0;
+    }
+
     void Update()
     {
         //if player pushes ctrl and there are fewer than max ammo

@@ -139,6 +139,10 @@ public class JobTests
         CreateAmmo.ammoCount = 10;
         Run("Fire1");
         Assert.Equal(1, Count("Ammo created"));
+        //shots in flight when a level loads free their slots
+        Program.Load(2);
+        Run("", "Fire1");
+        Assert.Equal(2, Count("Ammo created"));
     }
 
     [Fact]
