@@ -112,7 +112,7 @@ public static class Program
             var ammo = Prefab("Ammo", new SphereCollider { radius = 0.35f }, new Rigidbody(), new MoveAmmo { hitSound = Clip("hit"), destroyY = -5 });
             var enemy = Prefab("Enemy", new SphereCollider(), new Rigidbody(), new Movecube(), new RotateEnemy());
             enemy.gameObject.tag = "Enemy";
-            Cam(new SphereCollider { radius = 0.1f }, new LevelTime(), new Move1(), new CreateAmmo { newObject = ammo, ammoSound = Clip("shot") }, new Laser(), new LineRenderer { enabled = false });
+            Cam(new SphereCollider { radius = 0.1f }, new LevelTime(), new Move1(), new CreateAmmo { newObject = ammo, ammoSound = Clip("shot") }, new Laser { lineMaterial = new Material { name = "laser" } }, new LineRenderer { enabled = false });
             if (n == 1)
                 Go("Score", 0, 0, 0, new GUIText(), new Scoreholder(), new ScoreText());
             var player = Go("Player", 0, 10, -20, new SphereCollider { radius = 0.1f }, new Player { playerHitSound = Clip("ouch") });

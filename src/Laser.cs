@@ -10,7 +10,7 @@ public class Laser : MonoBehaviour
     private RaycastHit hit;
     private float range = 100.0f;
     private LineRenderer line;
-    private Material lineMaterial;
+    public Material lineMaterial;
 
     private Ray ray;
 
