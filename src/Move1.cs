@@ -14,41 +14,37 @@ public class Move1 : MonoBehaviour
     void Update()
     {
         //taking input
-        float mouseX = Input.GetAxis("Horizontal") * Time.deltaTime * speed;
-        float mouseY = Input.GetAxis("Vertical") * Time.deltaTime * speed;
+        float moveX = Input.GetAxis("Horizontal") * Time.deltaTime * speed;
+        float moveY = Input.GetAxis("Vertical") * Time.deltaTime * speed;
         // Vertical input is negated and applied on local y, while the bounds below act on world x
         // and z.
-        transform.Translate(mouseX, -mouseY, 0);
+        transform.Translate(moveX, -moveY, 0);
 
         //bounds for player position on x and z axis
         if (transform.position.x > 5)
         {
-            int myConst = 5;
             Vector3 copytransform = transform.position;
-            copytransform.x = myConst;
+            copytransform.x = 5;
             transform.position = copytransform;
         }
         else if (transform.position.x < -5)
         {
-            int myConst = -5;
             Vector3 copytransform = transform.position;
-            copytransform.x = myConst;
+            copytransform.x = -5;
             transform.position = copytransform;
         }
 
         // x and z are clamped separately, so (7, y, -10) becomes (5, y, -14).
         if (transform.position.z > -14)
         {
-            int myConst = -14;
             Vector3 copytransform = transform.position;
-            copytransform.z = myConst;
+            copytransform.z = -14;
             transform.position = copytransform;
         }
         else if (transform.position.z < -24)
         {
-            int myConst = -24;
             Vector3 copytransform = transform.position;
-            copytransform.z = myConst;
+            copytransform.z = -24;
             transform.position = copytransform;
         }
     }
