@@ -15,8 +15,6 @@ public class Controller : MonoBehaviour
 
     void Update()
     {
-        bool gui = true;
-
         //button timer
         if (timerBak > 0)
         {
@@ -30,7 +28,7 @@ public class Controller : MonoBehaviour
             else
             {
                 timerBak -= Time.deltaTime;
-                if (guiscript.enabled == gui)
+                if (guiscript.enabled)
                     guiscript.enabled = false;
             }
         }
